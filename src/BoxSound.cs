@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BoxSound : MonoBehaviour {
+	
+	public bool boxUnlocked;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DoorSound : MonoBehaviour {
+	
+	public bool doorOpen;
+}

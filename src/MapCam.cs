@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MapCam : MonoBehaviour {
+	
+	public static bool theMap;
+}

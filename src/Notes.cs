@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Notes : MonoBehaviour {
+	
+	public List<string> foundNotes = new List<string>();
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RandomScare : MonoBehaviour {
+	
+	public static bool inProgress;
+}
