@@ -132,8 +132,7 @@ public class JobTests
 		Start(night);
 		GhostAI ghost = Get<GhostAI>("ZombieLOD1");
 		PlayerHealth player = Get<PlayerHealth>("Player");
-		GameObject.Find("Ghost Group").transform.position = new Vector3(0, 0, 9);
-		RunUntil(() => Get<Shake>("Main Camera").shake > 0);
+		GhostSeesThePlayer();
 		Run(1 / 30f);
 		Assert.Equal(speed, Get<AIFollow>("Ghost Capsule").speed);
 		Assert.Equal(rageTimer, ghost.rageTimer);
@@ -154,8 +153,7 @@ public class JobTests
 		ghost.sightSound = new AudioClip[] { new AudioClip { name = "sight" } };
 		ghost.rageSound = new AudioClip { name = "rage" };
 		AIFollow follow = Get<AIFollow>("Ghost Capsule");
-		GameObject.Find("Ghost Group").transform.position = new Vector3(0, 0, 9);
-		RunUntil(() => Get<Shake>("Main Camera").shake > 0);
+		GhostSeesThePlayer();
 		Run(1 / 30f);
 		Assert.Equal(4, follow.speed);
 		RunUntil(() => Get<PlayerHealth>("Player").health < 100);

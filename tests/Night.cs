@@ -38,6 +38,13 @@ static class Night
 		}
 	}
 
+	// Brings the ghost within its camera's reach and runs until it sees the player.
+	public static void GhostSeesThePlayer()
+	{
+		GameObject.Find("Ghost Group").transform.position = new Vector3(0, 0, 9);
+		RunUntil(() => Get<Shake>("Main Camera").shake > 0);
+	}
+
 	public static T Get<T>(string name) where T : Component
 	{
 		return GameObject.Find(name).GetComponent<T>();

@@ -52,8 +52,7 @@ public class RuleTests
 		Assert.True(door.animation.IsPlaying("OpenDoor"));
 		Start(1);
 		door = GameObject.Find("Door Frame").transform;
-		GameObject.Find("Ghost Group").transform.position = new Vector3(0, 0, 9);
-		RunUntil(() => Get<Shake>("Main Camera").shake > 0);
+		GhostSeesThePlayer();
 		door.position = GameObject.Find("Ghost Capsule").transform.position + new Vector3(0, 0, -1.4f);
 		Run(1 / 30f);
 		Assert.True(door.animation.IsPlaying("DoorKnock"));
