@@ -166,12 +166,8 @@ public class JobTests
 	[Fact]
 	public void GirlNearThePlayerShocksShakesAndFadesAway()
 	{
-		Start(1);
-		GirlSpawn spawner = Get<GirlSpawn>("Girl Spawner");
-		spawner.minTimer = spawner.maxTimer = 0;
-		Run(1 / 30f);
+		GirlSpawn spawner = GirlAt(new Vector3(0, 0, 4));
 		GameObject girl = GameObject.Find("Girl(Clone)");
-		girl.transform.position = new Vector3(0, 0, 4);
 		Run(1 / 30f);
 		Assert.Equal(1, Get<Shake>("Main Camera").shake, 1);
 		Assert.True(girl.transform.Find("Directional light").light.enabled);

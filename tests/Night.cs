@@ -45,6 +45,17 @@ static class Night
 		RunUntil(() => Get<Shake>("Main Camera").shake > 0);
 	}
 
+	// Spawns the girl at once and moves her to position before her first frame.
+	public static GirlSpawn GirlAt(Vector3 position)
+	{
+		Start(1);
+		GirlSpawn spawner = Get<GirlSpawn>("Girl Spawner");
+		spawner.minTimer = spawner.maxTimer = 0;
+		Run(1 / 30f);
+		GameObject.Find("Girl(Clone)").transform.position = position;
+		return spawner;
+	}
+
 	public static T Get<T>(string name) where T : Component
 	{
 		return GameObject.Find(name).GetComponent<T>();

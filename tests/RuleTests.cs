@@ -74,21 +74,15 @@ public class RuleTests
 	[Fact]
 	public void GirlFarAwayShocksWithoutShakingAndGoesBeyond20()
 	{
-		Start(1);
-		GirlSpawn spawner = Get<GirlSpawn>("Girl Spawner");
-		spawner.minTimer = spawner.maxTimer = 0;
-		Run(2 / 30f);
+		GirlSpawn spawner = GirlAt(new Vector3(4, 0, 15.5f));
+		Run(1 / 30f);
 		Assert.InRange(spawner.coolDown, 59, 90);
 		Assert.Equal(0, Get<Shake>("Main Camera").shake);
 		Assert.NotNull(GameObject.Find("Girl(Clone)"));
 		Run(1.1f);
 		Assert.Null(GameObject.Find("Girl(Clone)"));
 
-		Start(1);
-		spawner = Get<GirlSpawn>("Girl Spawner");
-		spawner.minTimer = spawner.maxTimer = 0;
-		Run(1 / 30f);
-		GameObject.Find("Girl(Clone)").transform.position = new Vector3(0, 0, -25);
+		spawner = GirlAt(new Vector3(0, 0, -25));
 		Run(1 / 30f);
 		Assert.False(spawner.spawned);
 		Assert.Equal(0, spawner.coolDown, 0);
@@ -98,10 +92,7 @@ public class RuleTests
 	[Fact]
 	public void ArtifactTouchingTheGirlShocksHerUnseen()
 	{
-		Start(1);
-		Get<GirlSpawn>("Girl Spawner").minTimer = Get<GirlSpawn>("Girl Spawner").maxTimer = 0;
-		Run(1 / 30f);
-		GameObject.Find("Girl(Clone)").transform.position = new Vector3(0, 0, -0.6f);
+		GirlAt(new Vector3(0, 0, -0.6f));
 		Run(1 / 30f);
 		Assert.Equal(1, Get<Shake>("Main Camera").shake, 1);
 	}
