@@ -24,14 +24,17 @@ public class EnemySpawn : MonoBehaviour {
 
 			dist = Vector3.Distance(spawnPoint.transform.position, thePlayer.transform.position);
 			// Each point gets its own random threshold; the nearest point beyond it wins. If none
-			// passes, closestSpawn keeps its last value and is null on the first call.
+			// passes, closestSpawn keeps its last value; on the first call the ghost stays where it is.
 			if (dist > Random.Range(10f, 90f) && dist < closestDist)
 			{
 				closestDist = dist;
 				closestSpawn = spawnPoint;
 			}
 		}
-        transform.position = closestSpawn.transform.position;
-        transform.rotation = closestSpawn.transform.rotation;
+		if(closestSpawn != null)
+		{
+			transform.position = closestSpawn.transform.position;
+			transform.rotation = closestSpawn.transform.rotation;
+		}
 	}
 }

@@ -17,7 +17,7 @@ public class Girl : MonoBehaviour
 	protected bool fadeLight;
 	
 	public bool visible;
-	protected int attackDamage;
+	protected int attackDamage = 25;
 	
 	protected int ranAnim;
 	

@@ -54,9 +54,12 @@ public class GirlSpawn : MonoBehaviour
 			}
 			
 			//Spawns the girl at the nearest possible spawn point around the player
-			Instantiate(theGirl, closestSpawn.transform.position, closestSpawn.transform.rotation);
-			spawned = true;
-			spawnTimer = Random.Range(minTimer, maxTimer);
+			if(closestSpawn != null)
+			{
+				Instantiate(theGirl, closestSpawn.transform.position, closestSpawn.transform.rotation);
+				spawned = true;
+				spawnTimer = Random.Range(minTimer, maxTimer);
+			}
 			
 			//Resets the closest distance
 			closestDist = Mathf.Infinity;

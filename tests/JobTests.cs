@@ -86,10 +86,16 @@ public class JobTests
 		Assert.True(sight.visible);
 	}
 
-	[Fact]
-	public void GhostGivingUpRespawnsFarFromThePlayer()
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void GhostGivingUpRespawnsFarFromThePlayer(bool noPointFarEnough)
 	{
 		Start(1);
+		foreach(GameObject point in noPointFarEnough ? GameObject.FindGameObjectsWithTag("EnemySpawn") : new GameObject[0])
+		{
+			point.transform.position = new Vector3(0, 0, 5);
+		}
 		Run(0.1f);
 		Get<GhostAI>("ZombieLOD1").sightTimer = 11;
 		SpawnTimer timer = Get<SpawnTimer>("Ghost Group");
@@ -97,7 +103,7 @@ public class JobTests
 		Assert.InRange(timer.ghostTimer, 9.8f, 30);
 		Run(timer.ghostTimer + 0.1f);
 		Vector3 group = GameObject.Find("Ghost Group").transform.position;
-		Assert.Contains(group, new[] { new Vector3(20, 0, 0), new Vector3(0, 0, 95) });
+		Assert.Contains(group, noPointFarEnough ? new[] { new Vector3(0, 0, 14) } : new[] { new Vector3(20, 0, 0), new Vector3(0, 0, 95) });
 	}
 
 	[Fact]
@@ -170,6 +176,7 @@ public class JobTests
 		GameObject girl = GameObject.Find("Girl(Clone)");
 		Run(1 / 30f);
 		Assert.Equal(1, Get<Shake>("Main Camera").shake, 1);
+		Assert.Equal(75, Get<PlayerHealth>("Player").health);
 		Assert.True(girl.transform.Find("Directional light").light.enabled);
 		Assert.Equal(180, girl.transform.eulerAngles.y, 1);
 		Assert.False(spawner.spawned);
@@ -187,7 +194,12 @@ public class JobTests
 		spawner.maxTimer = 2;
 		Run(3, "c");
 		Assert.Null(GameObject.Find("Girl(Clone)"));
-		Run(1 / 30f, "b");
+		GameObject[] points = GameObject.FindGameObjectsWithTag("GirlSpawn");
+		Vector3 far = points[0].transform.position;
+		points[0].transform.position = points[1].transform.position = new Vector3(0, 0, 2);
+		Run(0.5f, "b");
+		Assert.Null(GameObject.Find("Girl(Clone)"));
+		points[0].transform.position = far;
 		RunUntil(() => spawner.spawned, 0.1f);
 		Assert.Equal(new Vector3(4, 0, 15.5f), GameObject.Find("Girl(Clone)").transform.position);
 	}
