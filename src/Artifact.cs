@@ -5,7 +5,7 @@ public class Artifact : MonoBehaviour {
 	public static GameObject selectedItemSpawn;
 	public GameObject[] itemSpawns;
 	public bool lockStatus;
-	BoxSound boxsoundJS;
+	BoxSound boxSound;
 	protected bool completed;
 	// Use this for initialization
 	void Awake () 
@@ -18,7 +18,7 @@ public class Artifact : MonoBehaviour {
 		// Inside a box the diamond stays hidden until that box reports it unlocked.
 		if(selectedItemSpawn.transform.parent.parent.gameObject.name == "Big_box_Prefab")
 		{
-			boxsoundJS = selectedItemSpawn.transform.parent.parent.gameObject.GetComponent<BoxSound>();
+			boxSound = selectedItemSpawn.transform.parent.parent.gameObject.GetComponent<BoxSound>();
 			transform.FindChild("lavendar diamond").gameObject.SetActive(false);
 		}
 	}
@@ -28,7 +28,7 @@ public class Artifact : MonoBehaviour {
 	{
 		if(selectedItemSpawn.transform.parent.parent.gameObject.name == "Big_box_Prefab")
 		{
-			lockStatus = boxsoundJS.boxUnlocked;
+			lockStatus = boxSound.boxUnlocked;
 			// completed stops the diamond from being re-enabled every frame.
 			if(lockStatus && !completed)
 			{

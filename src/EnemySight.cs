@@ -2,18 +2,18 @@ using UnityEngine;
 
 public class EnemySight : MonoBehaviour {
 	
-	protected GameObject Ghost;
+	protected GameObject ghostCamera;
 	public bool visible;
 	// Use this for initialization
 	void Start () 
 	{
-		Ghost = GameObject.Find("Ghost Camera");
+		ghostCamera = GameObject.Find("Ghost Camera");
 	}
 
 	void Update () 
 	{
 		// Recomputed every frame against the ghost camera found in Start.
-		if(renderer.IsVisibleFrom(Ghost.camera))
+		if(renderer.IsVisibleFrom(ghostCamera.camera))
 		{
 			visible = true;
 		}

@@ -21,7 +21,7 @@ public class GhostAI : MonoBehaviour
 	protected float searchTime;
 	protected float idleTimer;
 	
-	private DoorSound Doorjs;
+	private DoorSound doorSound;
 	
 	protected int attackDamage;
 	
@@ -258,9 +258,9 @@ public class GhostAI : MonoBehaviour
 			{
 				if(hit.distance < 1.5f)
 				{
-					Doorjs = hit.transform.parent.GetComponent<DoorSound>();
+					doorSound = hit.transform.parent.GetComponent<DoorSound>();
 					
-					if(!Doorjs.doorOpen)
+					if(!doorSound.doorOpen)
 					{
 						//Breaks down the door when in agro.
 						doorWait = 3;
@@ -274,10 +274,10 @@ public class GhostAI : MonoBehaviour
 			{
 				if(hit.distance < 2.5f)
 				{
-					Doorjs = hit.transform.parent.GetComponent<DoorSound>();
+					doorSound = hit.transform.parent.GetComponent<DoorSound>();
 					
 					//Tries opening door when on passive.
-					if(!Doorjs.doorOpen)
+					if(!doorSound.doorOpen)
 					{
 						doorWait = 3;
 						theGhost.GetComponent<AIFollow>().canMove = false;

@@ -20,7 +20,7 @@ public class GhostAI_old : MonoBehaviour
 	public float searchTime;
 	protected float idleTimer;
 	
-	private DoorSound Doorjs;
+	private DoorSound doorSound;
 	
 	protected int attackDamage;
 	
@@ -234,9 +234,9 @@ public class GhostAI_old : MonoBehaviour
 			{
 				if(hit.distance < 1.5f)
 				{
-					Doorjs = hit.transform.parent.GetComponent<DoorSound>();
+					doorSound = hit.transform.parent.GetComponent<DoorSound>();
 					
-					if(!Doorjs.doorOpen)
+					if(!doorSound.doorOpen)
 					{
 						//Breaks down the door when in agro.
 						theGhost.GetComponent<AIFollow>().canMove = false;
@@ -249,10 +249,10 @@ public class GhostAI_old : MonoBehaviour
 			{
 				if(hit.distance < 2.5f)
 				{
-					Doorjs = hit.transform.parent.GetComponent<DoorSound>();
+					doorSound = hit.transform.parent.GetComponent<DoorSound>();
 					
 					//Tries opening door when on passive.
-					if(!Doorjs.doorOpen)
+					if(!doorSound.doorOpen)
 					{
 						doorWait = 3;
 						theGhost.GetComponent<AIFollow>().canMove = false;
