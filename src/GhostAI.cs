@@ -105,7 +105,7 @@ public class GhostAI : MonoBehaviour
 	{
 		dist = Vector3.Distance(theGhost.transform.position, thePlayer.transform.position);
 		health = thePlayer.transform.parent.GetComponent<PlayerHealth>().health;
-		theGhost.transform.FindChild("Ghost Camera").transform.eulerAngles = new Vector3(0, Mathf.LerpAngle(theGhost.transform.eulerAngles.y - 90, theGhost.transform.eulerAngles.y + 90, Mathf.PingPong(Time.time / 2.5f, 1.0f)), 0);
+		theGhost.transform.FindChild("Ghost Camera").eulerAngles = new Vector3(0, Mathf.LerpAngle(theGhost.transform.eulerAngles.y - 90, theGhost.transform.eulerAngles.y + 90, Mathf.PingPong(Time.time / 2.5f, 1.0f)), 0);
 		theGhost.audio.volume = volTimer;
 		
 		//Display visual Line from ghost to player.
@@ -299,7 +299,7 @@ public class GhostAI : MonoBehaviour
 				}
 			}
 			
-			if(sightTimer > (searchTime))
+			if(sightTimer > searchTime)
 			{
 				agro = false;
 				theGhost.GetComponent<AIFollow>().canMove = false;

@@ -96,7 +96,7 @@ public class GhostAI_old : MonoBehaviour
 	{
 		dist = Vector3.Distance(theGhost.transform.position, thePlayer.transform.position);
 		health = thePlayer.transform.parent.GetComponent<PlayerHealth>().health;
-		theGhost.transform.FindChild("Ghost Camera").transform.eulerAngles = new Vector3(0, Mathf.LerpAngle(theGhost.transform.eulerAngles.y - 30, theGhost.transform.eulerAngles.y + 30, Mathf.PingPong(Time.time / 2.5f, 1.0f)), 0);
+		theGhost.transform.FindChild("Ghost Camera").eulerAngles = new Vector3(0, Mathf.LerpAngle(theGhost.transform.eulerAngles.y - 30, theGhost.transform.eulerAngles.y + 30, Mathf.PingPong(Time.time / 2.5f, 1.0f)), 0);
 		theGhost.audio.volume = volTimer;
 		
 		//Display visual Line from ghost to player.
@@ -268,7 +268,7 @@ public class GhostAI_old : MonoBehaviour
 				volTimer += Time.deltaTime/20;
 			}
 			
-			if(sightTimer > (searchTime))
+			if(sightTimer > searchTime)
 			{
 				agro = false;
 				theGhost.GetComponent<AIFollow>().canMove = false;
